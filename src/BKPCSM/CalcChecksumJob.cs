@@ -153,10 +153,6 @@ namespace BackupChecksum
                 freeQueue.Add(new JobPiece(bufferSize));
             }
 
-            // Start read thread
-            readThread = new Thread(Read);
-            readThread.Start(this);
-
             // Start calculation threads
             calcThreads = new Thread[numCalcThreads];
             for (int threadNum = 0; threadNum < numCalcThreads; ++threadNum)
@@ -172,6 +168,10 @@ namespace BackupChecksum
             // Start sort thread
             sortThread = new Thread(Sort);
             sortThread.Start(this);
+
+            // Start read thread last: it joins all the threads above when it is done
+            readThread = new Thread(Read);
+            readThread.Start(this);
         }
 
         internal FileResult GetNextResult()
