@@ -1,8 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
-using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -128,9 +127,7 @@ namespace BackupChecksum.Tests
 		[Fact]
 		public void ProgressDialog_PausesAndAborts()
 		{
-			var folder = Ui.NewFolder();
-			using (var big = new FileStream(Path.Combine(folder, "big.bin"), FileMode.Create))
-				big.SetLength(1L << 30); // Sparse: quickly made, long enough to read
+			var folder = Ui.FolderWithBigFile();
 
 			using (var form = Ui.Open())
 			{
@@ -162,7 +159,7 @@ namespace BackupChecksum.Tests
 			using (var form = Ui.Open())
 			{
 				string version = null;
-				var answered = System.Threading.Tasks.Task.Run(() =>
+				var answered = Task.Run(() =>
 				{
 					var about = Ui.WaitFor("About Backup Checksum");
 					version = Ui.Find<Label>(about, "labelVersion").Text;

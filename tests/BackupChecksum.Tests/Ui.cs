@@ -22,6 +22,15 @@ namespace BackupChecksum.Tests
 			return folder;
 		}
 
+		/// <summary>A folder with a sparse file of 1 GiB: quickly made, and long enough to read to pause a job</summary>
+		public static string FolderWithBigFile()
+		{
+			var folder = NewFolder();
+			using (var big = new FileStream(Path.Combine(folder, "big.bin"), FileMode.Create))
+				big.SetLength(1L << 30);
+			return folder;
+		}
+
 		public static string Write(string folder, string name, string content)
 		{
 			var path = Path.Combine(folder, name);
