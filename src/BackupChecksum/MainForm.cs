@@ -343,6 +343,10 @@ namespace BackupChecksum
 				{
 					return false;
 				}
+				catch (UnauthorizedAccessException)
+				{
+					return false;
+				}
 
 				{
 					// Check the program comment at the beginning of the file
@@ -366,8 +370,18 @@ namespace BackupChecksum
 			ref UInt64 totalBytes
 			)
 		{
-			var subDirs  = directoryInfo.GetDirectories();
-			var fileInfo = directoryInfo.GetFiles();
+			DirectoryInfo[] subDirs;
+			FileInfo[]      fileInfo;
+			try
+			{
+				subDirs  = directoryInfo.GetDirectories();
+				fileInfo = directoryInfo.GetFiles();
+			}
+			catch (UnauthorizedAccessException ex)
+			{
+				errPaths.Add(directoryInfo.FullName + "|" + ex.Message);
+				return;
+			}
 
 			Array.Sort(subDirs , (d1, d2) => d1.Name.CompareTo(d2.Name));
 			Array.Sort(fileInfo, (f1, f2) => f1.Name.CompareTo(f2.Name));

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -19,7 +20,30 @@ namespace BackupChecksum.Tests
 		{
 			var folder = Path.Combine(Path.GetTempPath(), "bkpcsm-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
+			chmod(folder, 0x1FF); // rwxrwxrwx: open to the user of Unreadable()
 			return folder;
+		}
+
+		[DllImport("libc")] private static extern int chmod(string path, int mode);
+		[DllImport("libc")] private static extern uint geteuid();
+		[DllImport("libc")] private static extern int seteuid(uint uid);
+
+		/// <summary>Takes all permissions from the path while the action runs, as the user nobody where the tests run as root, whom permissions don't stop</summary>
+		public static void Unreadable(string path, Action action)
+		{
+			var asRoot = geteuid() == 0;
+			chmod(path, 0);
+			Assert.Equal(0, asRoot ? seteuid(65534) : 0);
+			try
+			{
+				action();
+			}
+			finally
+			{
+				if (asRoot)
+					seteuid(0);
+				chmod(path, 0x1ED); // rwxr-xr-x
+			}
 		}
 
 		/// <summary>A folder with a sparse file of 1 GiB: quickly made, and long enough to read to pause a job</summary>
