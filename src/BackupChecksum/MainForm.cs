@@ -30,7 +30,7 @@ namespace BackupChecksum
 		private IContainer components = null;
 		private MenuStrip menuStrip;
 		private ToolStripMenuItem fileToolStripMenuItem;
-		private ToolStripMenuItem fToolStripMenuItem;
+		private ToolStripMenuItem exitToolStripMenuItem;
 		private ToolStripMenuItem helpToolStripMenuItem;
 		private ToolStripMenuItem aboutBackupChecksumToolStripMenuItem;
 		private StatusStrip statusStrip;
@@ -233,7 +233,7 @@ namespace BackupChecksum
 			this.radioButtonMatched_CheckedChanged(sender, e);
 		}
 
-		private void fToolStripMenuItem_Click(object sender, EventArgs e)
+		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			Close();
 		}
@@ -248,7 +248,7 @@ namespace BackupChecksum
 			private bool alreadyHasFocus = false;
 
 			/// <summary>The default text</summary>
-			private String defaulText = "";
+			private String defaultText = "";
 			/// <summary>Remembered, if the text box contains the default text</summary>
 			private bool hasDefaultText = true;
 
@@ -261,7 +261,7 @@ namespace BackupChecksum
 			/// <param name="text"></param>
 			public void SetDefaultText(string text)
 			{
-				this.defaulText = text;
+				this.defaultText = text;
 
 				if (this.hasDefaultText)
 					this.textBox.Text = text;
@@ -270,12 +270,12 @@ namespace BackupChecksum
 			public void TextChanged()
 			{
 				var newContainsEmpty = this.textBox.Text == "";
-				var newContainsDefaultText = this.textBox.Text == this.defaulText;
+				var newContainsDefaultText = this.textBox.Text == this.defaultText;
 
 				if (newContainsEmpty && !newContainsDefaultText)
-					this.textBox.Text = this.defaulText;
+					this.textBox.Text = this.defaultText;
 
-				this.hasDefaultText = newContainsEmpty || this.textBox.Text == this.defaulText;
+				this.hasDefaultText = newContainsEmpty || this.textBox.Text == this.defaultText;
 
 				this.textBox.ForeColor = this.hasDefaultText
 					? Color.Gray
@@ -994,7 +994,7 @@ namespace BackupChecksum
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm));
 			this.menuStrip = new MenuStrip();
 			this.fileToolStripMenuItem = new ToolStripMenuItem();
-			this.fToolStripMenuItem = new ToolStripMenuItem();
+			this.exitToolStripMenuItem = new ToolStripMenuItem();
 			this.helpToolStripMenuItem = new ToolStripMenuItem();
 			this.aboutBackupChecksumToolStripMenuItem = new ToolStripMenuItem();
 			this.statusStrip = new StatusStrip();
@@ -1071,17 +1071,17 @@ namespace BackupChecksum
 			// fileToolStripMenuItem
 			//
 			this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-				this.fToolStripMenuItem});
+				this.exitToolStripMenuItem});
 			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
 			this.fileToolStripMenuItem.Size = new Size(37, 20);
 			this.fileToolStripMenuItem.Text = "&File";
 			//
-			// fToolStripMenuItem
+			// exitToolStripMenuItem
 			//
-			this.fToolStripMenuItem.Name = "fToolStripMenuItem";
-			this.fToolStripMenuItem.Size = new Size(93, 22);
-			this.fToolStripMenuItem.Text = "&Exit";
-			this.fToolStripMenuItem.Click += new EventHandler(this.fToolStripMenuItem_Click);
+			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+			this.exitToolStripMenuItem.Size = new Size(93, 22);
+			this.exitToolStripMenuItem.Text = "&Exit";
+			this.exitToolStripMenuItem.Click += new EventHandler(this.exitToolStripMenuItem_Click);
 			//
 			// helpToolStripMenuItem
 			//
