@@ -14,7 +14,7 @@ namespace BackupChecksum
         private readonly bool logMatchedSelfRefs;
 
         private List<FileInfo> files = new List<FileInfo>();
-        private readonly List<string[]> targetRows = new List<string[]>();
+        private readonly List<string[]> sourceRows = new List<string[]>();
 
         public EqualFilesFinder(bool doVerify, bool logMatched, bool logUnmatched, bool logMatchedSelfRefs)
         {
@@ -42,7 +42,7 @@ namespace BackupChecksum
             {
                 if (sourceIsChecksumFile)
                 {
-                    MainForm.readChecksumFile(sourcePath, targetRows);
+                    MainForm.readChecksumFile(sourcePath, sourceRows);
                 }
                 else
                 {
@@ -58,7 +58,7 @@ namespace BackupChecksum
             StreamWriter textWriter = new StreamWriter(new FileStream(outFile, FileMode.Create, FileAccess.Write), UTF8Encoding.UTF8);
 
             equalTargetFileList.Sort(ChksumComparer.getSizeCsumComparer());
-            jobState.totalFiles = files.Count + targetRows.Count;
+            jobState.totalFiles = files.Count + sourceRows.Count;
             jobState.currentFile = 0;
 
             Thread newThread = new Thread(MainForm.newStatus);
@@ -76,7 +76,7 @@ namespace BackupChecksum
             {
                 if (doVerify)
                 {
-                    if (targetRows.Count > 0 && targetRows[0][(int)ColIndex.BASEPATH] == null)
+                    if (sourceRows.Count > 0 && sourceRows[0][(int)ColIndex.BASEPATH] == null)
                     {
                         textWriter.WriteLine("#");
                         textWriter.WriteLine("#");
@@ -100,7 +100,7 @@ namespace BackupChecksum
                     string[] sourceEntry;
                     if (sourceIsChecksumFile)
                     {
-                        sourceEntry = targetRows[jobState.currentFile];
+                        sourceEntry = sourceRows[jobState.currentFile];
                     }
                     else
                     {
@@ -133,8 +133,8 @@ namespace BackupChecksum
                         Thread.Sleep(100);
                     }
 
-                    ChksumPredicate predicat = new ChksumPredicate(sourceEntry);
-                    List<string[]> fileEntriesInDest = equalTargetFileList.FindAll(predicat.entryEquals());
+                    ChksumPredicate predicate = new ChksumPredicate(sourceEntry);
+                    List<string[]> fileEntriesInDest = equalTargetFileList.FindAll(predicate.entryEquals());
 
                     if (fileEntriesInDest.Count == 0)
                     {
@@ -288,7 +288,7 @@ namespace BackupChecksum
             }
             else
             {
-                return getChecksumFilename(targetRows[index]);
+                return getChecksumFilename(sourceRows[index]);
             }
         }
 
