@@ -32,12 +32,12 @@ namespace BackupChecksum
 
         public static ChksumComparer getPathComparer()
         {
-            return new ChksumComparer(2, 1, 0);
+            return new ChksumComparer((int)ColIndex.PATH, (int)ColIndex.FILESIZE, (int)ColIndex.CHECKSUM);
         }
 
         public static ChksumComparer getSizeCsumComparer()
         {
-            return new ChksumComparer(1, 0, 2);
+            return new ChksumComparer((int)ColIndex.FILESIZE, (int)ColIndex.CHECKSUM, (int)ColIndex.PATH);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace BackupChecksum
             {
                 foreach (string[] entry in equalTargetFileList)
                 {
-                    textWriter.WriteLine(entry[0] + "|" + entry[1] + "|" + entry[2]);
+                    textWriter.WriteLine(entry[(int)ColIndex.CHECKSUM] + "|" + entry[(int)ColIndex.FILESIZE] + "|" + entry[(int)ColIndex.PATH]);
                 }
             }
             else

@@ -806,7 +806,7 @@ namespace BackupChecksum
 					}
 
 					var searchIndex = listIndex;
-					while (searchIndex < chksum2.Count && chksum1[jobState.currentFile][2] != chksum2[searchIndex][2])
+					while (searchIndex < chksum2.Count && chksum1[jobState.currentFile][(int)ColIndex.PATH] != chksum2[searchIndex][(int)ColIndex.PATH])
 						searchIndex++;
 
 					if (searchIndex < chksum2.Count) // Found?
@@ -815,20 +815,20 @@ namespace BackupChecksum
 						if (listFirst)
 						{
 							for (; listIndex < searchIndex; listIndex++)
-								logStream.WriteLine("Warning: File \"" + chksum2[listIndex][2] + "\" not found in the first list");
+								logStream.WriteLine("Warning: File \"" + chksum2[listIndex][(int)ColIndex.PATH] + "\" not found in the first list");
 						}
 						listIndex = searchIndex + 1;
 
 						String logMessage = null;
-						if (chksum1[jobState.currentFile][0] == chksum2[searchIndex][0]) // Checksum equal?
+						if (chksum1[jobState.currentFile][(int)ColIndex.CHECKSUM] == chksum2[searchIndex][(int)ColIndex.CHECKSUM]) // Checksum equal?
 						{
-							if (chksum1[jobState.currentFile][1] != chksum2[searchIndex][1] // File has changed but checksum was equal
+							if (chksum1[jobState.currentFile][(int)ColIndex.FILESIZE] != chksum2[searchIndex][(int)ColIndex.FILESIZE] // File has changed but checksum was equal
 							    && listSizeDiff)
 								logMessage = "size different (checksum equal)";
 						}
 						else
 						{
-							if (chksum1[jobState.currentFile][1] == chksum2[searchIndex][1]) // File probably corrupt
+							if (chksum1[jobState.currentFile][(int)ColIndex.FILESIZE] == chksum2[searchIndex][(int)ColIndex.FILESIZE]) // File probably corrupt
 							{
 								if (listChecksumDiff)
 									logMessage = "checksum different (size equal)";
@@ -838,12 +838,12 @@ namespace BackupChecksum
 						}
 
 						if (logMessage != null)
-							logStream.WriteLine("Warning: File \"" + chksum1[jobState.currentFile][2] + "\" " + logMessage);
+							logStream.WriteLine("Warning: File \"" + chksum1[jobState.currentFile][(int)ColIndex.PATH] + "\" " + logMessage);
 					}
 					else
 					{
 						if (listSecond)
-							logStream.WriteLine("Warning: File \"" + chksum1[jobState.currentFile][2] + "\" not found in the second list");
+							logStream.WriteLine("Warning: File \"" + chksum1[jobState.currentFile][(int)ColIndex.PATH] + "\" not found in the second list");
 					}
 
 					jobState.currentFile++;
@@ -853,7 +853,7 @@ namespace BackupChecksum
 				{
 					// Log the rest of the second list
 					if (listFirst)
-						logStream.WriteLine("Warning: File \"" + chksum2[listIndex][2] + "\" not found in the first list");
+						logStream.WriteLine("Warning: File \"" + chksum2[listIndex][(int)ColIndex.PATH] + "\" not found in the first list");
 					listIndex++;
 				}
 
