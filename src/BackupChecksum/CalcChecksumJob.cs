@@ -55,14 +55,13 @@ namespace BackupChecksum
 
             public bool GetReadRequest(out int chunkSize) {
                 long remainingBytes = fileInfo.Length - requestedBytes;
-                bool done = remainingBytes > 0;
                 if (remainingBytes > 0) {
                     chunkSize = remainingBytes > this.chunkSize ? this.chunkSize : (int)remainingBytes;
                     requestedBytes += chunkSize;
-                    return done;
+                    return true;
                 } else {
                     chunkSize = 0;
-                    return done;
+                    return false;
                 }
             }
 
@@ -189,7 +188,7 @@ namespace BackupChecksum
             {
                 var file = job.files[fileNum];
                 var fileState = new FileState(file, fileNum, job.bufferSize, job.sortQueue);
-                if (job.files[fileNum].Length == 0)
+                if (file.Length == 0)
                 {
                     // Do not try to read empty files. Get a result with checksum 0.
                     fileState.Accumulate(0, 0);
@@ -199,7 +198,7 @@ namespace BackupChecksum
                     FileStream fileStream;
                     try
                     {
-                        fileStream = new FileStream(job.files[fileNum].FullName, FileMode.Open, FileAccess.Read);
+                        fileStream = new FileStream(file.FullName, FileMode.Open, FileAccess.Read);
                     }
                     catch (Exception e)
                     {

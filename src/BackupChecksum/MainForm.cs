@@ -863,9 +863,7 @@ namespace BackupChecksum
 				logFS.Close();
 
 				jobState.status.Invoke(jobState.status.delegateClose);
-				List<String> errors = null;
-				String errorFile = null;
-				showDoneMessage(jobState, errors, errorFile);
+				showDoneMessage(jobState);
 			}
 			catch (Exception ex)
 			{
